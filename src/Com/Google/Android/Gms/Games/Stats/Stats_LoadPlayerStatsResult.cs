@@ -1,0 +1,12 @@
+using UnityEngine;
+
+namespace Com.Google.Android.Gms.Games.Stats
+{
+  /// <summary>
+  /// Result of a player-stats load. Its status comes from Result.getStatus.
+  /// </summary>
+  public interface Stats_LoadPlayerStatsResult : Com.Google.Android.Gms.Common.Api.Result
+    {
+      PlayerStats getPlayerStats();
+    }
+}

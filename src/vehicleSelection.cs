@@ -1,0 +1,184 @@
+using UnityEngine;
+using UnityEngine.UI;
+/// <summary>
+/// Shop screen. It shows one vehicle at a time, with its price or play button and the coin balance.
+/// </summary>
+public class vehicleSelection : MonoBehaviour {
+
+	public int Usercoins;
+	public Text UsercoinsText;
+	public SoundManager sm;
+	/// <summary>
+	/// Static, so unlocks last across scene loads within a session. Only the first vehicle starts
+	/// unlocked, and these flags are not written to PlayerPrefs here.
+	/// </summary>
+	public static bool[] unlockVehicleFlag = new bool[4]{true,false,false,false};
+	public GameObject[] VehicleArray;
+	public GameObject vehicles;
+	public int vehiclenum = 0;
+	public GameObject RequireCoinsButton;
+	public Text RequiresCoinsText;
+	private int UserCurrentVehicle;
+	public GameObject playButton;
+	int UnlockVehicles = 0;
+	public int[] vehiclesPrice;
+	public GameObject LoadingScreen;
+	public Texture[] textures;
+	public int CurrentTexture;
+	// Use this for initialization
+	void Start () {
+		
+		// The balance comes from GameContants.coinsInHand, not straight from PlayerPrefs.
+		Usercoins = GameContants.coinsInHand;
+		UserCurrentVehicle = PlayerPrefs.GetInt("CurrentVehicle", 0);
+		// Starts as the first vehicle whatever the saved "CurrentVehicle" index is. Only
+		// ActiveBuss updates it later.
+		CurrentVehicle = VehicleArray[0].gameObject;
+		UsercoinsText.text = Usercoins.ToString ();
+
+
+		sm = FindObjectOfType<SoundManager> ();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+			
+	}
+
+	public void NextVehicle()
+	{
+		sm.PlaySound (0);
+		// Capping at 2 lets the index reach at most 3, matching the four unlock flags.
+		// VehicleArray and vehiclesPrice need at least four entries.
+		if (vehiclenum <= 2) {
+			VehicleArray [vehiclenum].gameObject.SetActive (false);
+			vehiclenum++;
+			VehicleArray [vehiclenum].gameObject.SetActive (true);
+			RequiresCoinsText.text = (vehiclesPrice [vehiclenum].ToString ());
+
+			if (unlockVehicleFlag[vehiclenum] == true) {
+				UserCurrentVehicle = vehiclenum;
+				RequireCoinsButton.gameObject.SetActive (false);
+				playButton.gameObject.SetActive (true);
+			} else {
+				RequireCoinsButton.gameObject.SetActive (true);
+				playButton.gameObject.SetActive (false);
+			}
+		}
+	}
+
+	/// <summary>
+	/// Unlike NextVehicle, this plays no button sound.
+	/// </summary>
+	public void PreviousVehicle()
+	{
+		if (vehiclenum > 0) {
+			VehicleArray [vehiclenum].gameObject.SetActive (false);
+			vehiclenum--;
+			VehicleArray [vehiclenum].gameObject.SetActive (true);
+			RequiresCoinsText.text = (vehiclesPrice [vehiclenum].ToString ());
+
+			if (unlockVehicleFlag[vehiclenum] == true) {
+				playButton.gameObject.SetActive (true);
+				UserCurrentVehicle = vehiclenum;
+				RequireCoinsButton.gameObject.SetActive (false);
+			} else {
+				playButton.gameObject.SetActive (false);
+				RequireCoinsButton.gameObject.SetActive (true);
+			}
+		
+	
+		}
+	}
+	public void BackToMain()
+	{
+		sm.PlaySound (0);
+		vehicles.gameObject.SetActive (false);
+		LoadingScreen.gameObject.SetActive (true);
+		// LoadLevel goes by scene name, so the name must match a scene in the build.
+		Application.LoadLevel ("MainMenu");
+	}
+
+	public void GoToGameplay()
+	{
+		sm.PlaySound (0);
+		vehicles.gameObject.SetActive (false);
+		LoadingScreen.gameObject.SetActive (true);
+		Application.LoadLevel ("Gameplay");
+	}
+
+	/// <summary>
+	/// Buys only when the balance covers the price; otherwise nothing changes. The new balance is
+	/// saved at once, e.g. 500 coins minus a price of 300 stores 200.
+	/// </summary>
+	public void Purchase()
+	{
+		if (vehiclesPrice [vehiclenum] <= Usercoins) {
+			sm.PlaySound (0);
+			playButton.gameObject.SetActive (true);
+			UserCurrentVehicle = vehiclenum;
+			RequireCoinsButton.gameObject.SetActive (false);
+		
+			Usercoins = Usercoins - vehiclesPrice [vehiclenum];
+			UsercoinsText.text = Usercoins.ToString ();
+			GameContants.coinsInHand = Usercoins;
+			PlayerPrefs.SetInt (string.Empty + GameContants.PlayPrefNames.COINS_IN_HAND, GameContants.coinsInHand);
+			PlayerPrefs.Save ();
+			GameContants.coinsInHand = Usercoins;
+			unlockVehicleFlag[vehiclenum] = true;
+		} else {
+			
+		}
+	
+	}
+
+	/// <summary>
+	/// The index is saved even when the vehicle is locked. Only that vehicle is left active.
+	/// </summary>
+	public void ActiveBuss(int buss)
+	{
+
+		PlayerPrefs.SetInt ("CurrentVehicle", buss);
+		sm.PlaySound (0);
+		vehiclenum = buss;
+		RequiresCoinsText.text = (vehiclesPrice [buss].ToString ());
+
+
+		if (unlockVehicleFlag[buss] == true) {
+			playButton.gameObject.SetActive (true);
+			UserCurrentVehicle = buss;
+			RequireCoinsButton.gameObject.SetActive (false);
+		} else {
+			playButton.gameObject.SetActive (false);
+			RequireCoinsButton.gameObject.SetActive (true);
+		}
+
+
+		for (int i = 0; i < VehicleArray.Length; i++) {
+			if (i == buss) {
+				VehicleArray[i].gameObject.SetActive (true);
+				CurrentVehicle = VehicleArray [i].gameObject;
+			} else {
+				VehicleArray[i].gameObject.SetActive (false);
+			}
+		}
+	}
+
+	public GameObject CurrentVehicle;
+	public void ChangeCurrentVehicleColour(int colourindex)
+	{
+		if (colourindex == 0) {
+			
+		}
+
+
+		// Renderer.materials hands back this renderer's own material copies, so other objects
+		// sharing the material keep their colour.
+		Material[] Bodymaterials = CurrentVehicle.transform.GetChild (0).gameObject.GetComponent<MeshRenderer> ().materials;
+		for (int j = 0; j < Bodymaterials.Length; j++) {
+			
+		}
+		Bodymaterials [0].color = Color.blue;
+	}
+}
