@@ -65,7 +65,7 @@ public class MainMenus : MonoBehaviour {
 		CoinsImageOnOff.gameObject.SetActive (false);
 
 		AdsManager = FindObjectOfType<AdsCallingManager> ();
-		PlayGamesScript.AddScoreToLeaderboard ("LEADERBOARD_ID_PLACEHOLDER", PlayerPrefs.GetInt ("Coins"));
+		PlayGamesScript.AddScoreToLeaderboard ("LEADERBOARD_ID_PLACEHOLDER", PlayerPrefs.GetInt (""+GameContants.PlayPrefNames.COINS_IN_HAND));
 
 
 
@@ -209,10 +209,10 @@ public class MainMenus : MonoBehaviour {
 			// coins are short, nothing happens.
 			int price = int.Parse (GameContants.vehiclePrices [GameContants.currentVehicle].Replace (",", ""));
 			if (price <= GameContants.coinsInHand) {
-				// The coin total is saved at once, but the unlock flag below is only changed in
-				// memory here.
+				// The coin total and the unlock flag are saved at once.
 				GameContants.coinsInHand -= price;
 				PlayerPrefs.SetInt (""+GameContants.PlayPrefNames.COINS_IN_HAND, GameContants.coinsInHand);
+				PlayerPrefs.SetInt (""+GameContants.PlayPrefNames.UNLOCK_VEHICLE + GameContants.currentVehicle, 1);
 				PlayerPrefs.Save ();
 				GameContants.UnlockedVehiclesStatus [GameContants.currentVehicle] = true;
 				// After a purchase this label shows the remaining coins, not a price.

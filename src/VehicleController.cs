@@ -85,11 +85,6 @@ public class VehicleController : MonoBehaviour {
 		while(true)
 		{
 			randIndex = Random.Range(0,100000)%vehicleEneterencePaths.childCount;
-			randIndex = randIndex-1;
-			if(randIndex == -1)
-			{
-				randIndex = 0;
-			}
 
 			if(!ocupiedSeatList[randIndex])
 			{

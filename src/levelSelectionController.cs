@@ -37,8 +37,8 @@ public class levelSelectionController : MonoBehaviour {
 		levelUnlockIndex = GameContants.UnlockedLevel;
 		for(int i = 0 ; i < LevelsArray.Length ; i ++){
 			// Child 0 is hidden on every unlocked level. With UnlockedLevel 3, that is levels 0 to
-			// 2.
-			if(i < GameContants.UnlockedLevel){
+			// 3.
+			if(i <= GameContants.UnlockedLevel){
 				LevelsArray[i].transform.GetChild(0).gameObject.SetActive(false);
 			}
 		}
@@ -61,7 +61,7 @@ public class levelSelectionController : MonoBehaviour {
 			
 			for (int i = 0; i < LevelsArray.Length; i++)
 			{
-				if (levelUnlockIndex < 10)
+				if (i < levelUnlockIndex)
 				{
 					LevelsArray[i].transform.GetChild(0).gameObject.SetActive(false);
 				}
@@ -92,6 +92,7 @@ public class levelSelectionController : MonoBehaviour {
 
 	public void GoToLevelPlay()
 	{
+		GameContants.currentScene = 1;
 		SceneManager.LoadScene ("Gameplay");
 		
 	}

@@ -9,10 +9,9 @@ public class vehicleSelection : MonoBehaviour {
 	public Text UsercoinsText;
 	public SoundManager sm;
 	/// <summary>
-	/// Static, so unlocks last across scene loads within a session. Only the first vehicle starts
-	/// unlocked, and these flags are not written to PlayerPrefs here.
+	/// The same flags as GameContants.UnlockedVehiclesStatus, which this screen reads and sets.
 	/// </summary>
-	public static bool[] unlockVehicleFlag = new bool[4]{true,false,false,false};
+	public static bool[] unlockVehicleFlag = GameContants.UnlockedVehiclesStatus;
 	public GameObject[] VehicleArray;
 	public GameObject vehicles;
 	public int vehiclenum = 0;
@@ -57,7 +56,7 @@ public class vehicleSelection : MonoBehaviour {
 			VehicleArray [vehiclenum].gameObject.SetActive (true);
 			RequiresCoinsText.text = (vehiclesPrice [vehiclenum].ToString ());
 
-			if (unlockVehicleFlag[vehiclenum] == true) {
+			if (GameContants.UnlockedVehiclesStatus[vehiclenum] == true) {
 				UserCurrentVehicle = vehiclenum;
 				RequireCoinsButton.gameObject.SetActive (false);
 				playButton.gameObject.SetActive (true);
@@ -79,7 +78,7 @@ public class vehicleSelection : MonoBehaviour {
 			VehicleArray [vehiclenum].gameObject.SetActive (true);
 			RequiresCoinsText.text = (vehiclesPrice [vehiclenum].ToString ());
 
-			if (unlockVehicleFlag[vehiclenum] == true) {
+			if (GameContants.UnlockedVehiclesStatus[vehiclenum] == true) {
 				playButton.gameObject.SetActive (true);
 				UserCurrentVehicle = vehiclenum;
 				RequireCoinsButton.gameObject.SetActive (false);
@@ -105,6 +104,7 @@ public class vehicleSelection : MonoBehaviour {
 		sm.PlaySound (0);
 		vehicles.gameObject.SetActive (false);
 		LoadingScreen.gameObject.SetActive (true);
+		GameContants.currentScene = 1;
 		Application.LoadLevel ("Gameplay");
 	}
 
@@ -124,9 +124,10 @@ public class vehicleSelection : MonoBehaviour {
 			UsercoinsText.text = Usercoins.ToString ();
 			GameContants.coinsInHand = Usercoins;
 			PlayerPrefs.SetInt (string.Empty + GameContants.PlayPrefNames.COINS_IN_HAND, GameContants.coinsInHand);
+			PlayerPrefs.SetInt (string.Empty + GameContants.PlayPrefNames.UNLOCK_VEHICLE + vehiclenum, 1);
 			PlayerPrefs.Save ();
 			GameContants.coinsInHand = Usercoins;
-			unlockVehicleFlag[vehiclenum] = true;
+			GameContants.UnlockedVehiclesStatus[vehiclenum] = true;
 		} else {
 			
 		}
@@ -145,7 +146,7 @@ public class vehicleSelection : MonoBehaviour {
 		RequiresCoinsText.text = (vehiclesPrice [buss].ToString ());
 
 
-		if (unlockVehicleFlag[buss] == true) {
+		if (GameContants.UnlockedVehiclesStatus[buss] == true) {
 			playButton.gameObject.SetActive (true);
 			UserCurrentVehicle = buss;
 			RequireCoinsButton.gameObject.SetActive (false);
@@ -168,6 +169,7 @@ public class vehicleSelection : MonoBehaviour {
 	public GameObject CurrentVehicle;
 	public void ChangeCurrentVehicleColour(int colourindex)
 	{
+		PlayerPrefs.SetInt ("Colour", colourindex);
 		if (colourindex == 0) {
 			
 		}
