@@ -20,8 +20,8 @@ public static class GameContants
     public static int currentVehicle = 0;
     public static int currentScene = 0;
 
-    public static int currentGameState = (int)GameStates.GamePlay;
-    public enum GameStates { Pause, GamePlay };
+    public static GameStates currentGameState = GameStates.Started;
+    public enum GameStates { Paused, Started };
 
     public const int FModelevels = 1;
 

@@ -1,0 +1,7 @@
+// Unity engine stand-in: a box-shaped collider.
+namespace UnityEngine
+{
+    public class BoxCollider : Collider
+    {
+    }
+}
