@@ -87,14 +87,14 @@ public class RuleTests
     }
 
     [Fact]
-    public void EverySeatOfTheBusCanBeTaken()
+    public async Task EverySeatOfTheBusCanBeTaken()
     {
         Play.New();
         Play.Career();
         VehicleController bus = Play.Find("Bus1").GetComponent<VehicleController>();
         Task<SWS.PathManager[]> seats = Task.Run(() => Enumerable.Range(0, 4).Select(i => bus.getInSideTheVehiclePath()).ToArray());
-        Assert.True(seats.Wait(5000), "a passenger found no free seat");
-        Assert.Equal(4, seats.Result.Distinct().Count());
+        Assert.True(await Task.WhenAny(seats, Task.Delay(5000)) == seats, "a passenger found no free seat");
+        Assert.Equal(4, (await seats).Distinct().Count());
     }
 
     [Fact]
