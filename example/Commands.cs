@@ -1,6 +1,7 @@
-// The commands of the start, one a line (see README.md): a button press calls a public method of
-// an active behaviour of the game; the others let time pass, press a key, drive the bus onto a
-// trigger and off it again, or print what is on screen and what is saved.
+// The commands of the start, one a line (see README.md): a press of a shown button calls a public
+// method of an active behaviour of the game; the others let time pass, press a key, drive the bus
+// onto a trigger and off it again, or print what is on screen, an object of the world and what is
+// saved.
 using System;
 using System.Globalization;
 using System.Linq;
@@ -26,7 +27,7 @@ public static class Commands
                 case "key": Player.PressKey(Enum.Parse<KeyCode>(words[1])); break;
                 case "drive": Drive(words[1]); break;
                 case "leave": Leave(); break;
-                case "show": Show(); break;
+                case "show": if (words.Length > 1) Show(words[1]); else Show(); break;
                 case "prefs": Console.WriteLine(string.Join(Environment.NewLine, Player.Prefs())); break;
                 default: Press(words[0], words.Skip(1).ToArray()); break;
             }
@@ -47,6 +48,12 @@ public static class Commands
     {
         string[] parts = name.Split('.');
         string type = parts.Length > 1 ? parts[0] : null, method = parts.Last();
+        string shown = string.Join(" ", args.Prepend(method));
+        if (!Player.Live().Any(g => g.name == shown && g.activeInHierarchy))
+        {
+            Console.WriteLine("No " + shown + " button is shown here");
+            return;
+        }
         var buttons = Player.Live().Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<MonoBehaviour>())
             .Where(b => b.enabled && b.GetType().Assembly != typeof(Player).Assembly && (type == null || b.GetType().Name == type))
             .SelectMany(b => b.GetType().GetMethods().Where(m => m.Name == method && m.DeclaringType.Assembly != typeof(Player).Assembly && m.GetParameters().Length == args.Length)
@@ -60,6 +67,9 @@ public static class Commands
             ParameterInfo[] parameters = buttons[0].m.GetParameters();
             object[] values = args.Select((a, i) => Value(a, parameters[i].ParameterType)).ToArray();
             Player.Frame(() => buttons[0].m.Invoke(buttons[0].b, values));
+            // The player's next touch comes frames later: what the press scheduled for the next
+            // frame has happened by then.
+            Player.Frame();
         }
     }
 
@@ -107,6 +117,9 @@ public static class Commands
     static void Show()
     {
         Console.WriteLine("Scene " + Player.SceneName);
+        Color light = RenderSettings.ambientLight;
+        Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "  Sky {0}, fog {1}, ambient light ({2:F1}, {3:F1}, {4:F1})",
+            RenderSettings.skybox != null ? RenderSettings.skybox.name : "none", RenderSettings.fog ? "on" : "off", light.r, light.g, light.b));
         foreach (GameObject canvas in Player.Live().Where(g => g.name == "Canvas" && g.activeInHierarchy))
             Show(canvas.transform, "  ");
     }
@@ -114,9 +127,28 @@ public static class Commands
     static void Show(Transform t, string indent)
     {
         Text text = t.GetComponent<Text>();
-        Console.WriteLine(indent + t.name + (text != null ? ": " + text.text : ""));
+        Image image = t.GetComponent<Image>();
+        if (image == null || image.enabled)
+            Console.WriteLine(indent + t.name + (image != null && image.sprite != null ? " [" + image.sprite.name + "]" : "") + (text != null ? ": " + text.text : ""));
         foreach (Transform child in t)
             if (child.gameObject.activeSelf)
                 Show(child, indent + "  ");
+    }
+
+    /// <summary>An object of the world: whether it is shown, where it stands and heads, its parent
+    /// and the material it is drawn with.</summary>
+    static void Show(string name)
+    {
+        GameObject g = Find(name);
+        if (g == null)
+        {
+            Console.WriteLine("No object here is named " + name);
+            return;
+        }
+        Transform t = g.transform;
+        Renderer renderer = g.GetComponent<Renderer>();
+        Console.WriteLine(name + (g.activeInHierarchy ? " shown" : " hidden") + " at " + t.position + " heading "
+            + t.eulerAngles.y.ToString("0", CultureInfo.InvariantCulture) + ", parent " + (t.parent != null ? t.parent.name : "none")
+            + (renderer != null ? ", material " + renderer.material.name : ""));
     }
 }

@@ -8,7 +8,7 @@ public static class Program
     public static void Main()
     {
         Scenes.Start();
-        Console.WriteLine("Commands: <Method> [args], wait <seconds>, key Escape, drive <object>, leave, show, prefs, quit");
+        Console.WriteLine("Commands: <Method> [args], wait <seconds>, key Escape, drive <object>, leave, show [<object>], prefs, quit");
         string line;
         while (!Player.Quitting && (line = Console.ReadLine()) != null && line.Trim() != "quit")
             Commands.Run(line);

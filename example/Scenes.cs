@@ -76,7 +76,7 @@ public static class Scenes
         foreach (GameObject level in grid.LevelsArray)
             Make("Lock", level);
         grid.UnlockButton = Button("BuyAllLevelsButton", levels);
-        Button("BackToMAin", levels);
+        Buttons(levels, "BackToMAin", "GoToLevelPlay");
         grid.MainMenu = main;
         grid.levelSelection = levels;
         grid.EnvironmentSelection = modes;
@@ -216,6 +216,7 @@ public static class Scenes
         shop.RequiresCoinsText = Label("Price", shop.RequireCoinsButton, "0");
         shop.playButton = Button("GoToGameplay", canvas);
         Buttons(canvas, "PreviousVehicle", "NextVehicle", "ActiveBuss 0", "ActiveBuss 1", "ActiveBuss 2", "ActiveBuss 3", "ChangeCurrentVehicleColour 0",
+            "ChangeCurrentVehicleColour 1", "ChangeCurrentVehicleColour 2", "ChangeCurrentVehicleColour 3", "ChangeCurrentVehicleColour 4",
             "bluecolor", "greencolor", "redcolor", "silvercolor", "yellow", "BackToMain");
         shop.LoadingScreen = Make("LoadingScreen", canvas, false);
     }

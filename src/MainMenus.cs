@@ -88,6 +88,7 @@ public class MainMenus : MonoBehaviour {
 		// The level selector opens on the highest unlocked level, which must be a valid index into
 		// levelSprites.
 		GameContants.currentLevel = GameContants.UnlockedLevel;
+		GameContants.currentVehicle = PlayerPrefs.GetInt ("CurrentVehicle", 0);
 		levels.transform.GetChild (1).GetComponent<Image> ().sprite = levelSprites [GameContants.currentLevel];
 
 		SoundManager.Instance.PlayMusic (0);

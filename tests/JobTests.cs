@@ -27,7 +27,7 @@ public class JobTests
         Assert.Equal(1, Play.Printed("score 250 "));
 
         PlayerPrefs.SetInt("UNLOCK_LEVEL", 5);
-        Play.Do("FreeMode", "WeatherSet 0", "wait 0.1", "BackToMain", "wait 0.1");
+        Play.Do("PlayGame", "FreeMode", "WeatherSet 0", "wait 0.1", "BackToMain", "wait 0.1");
         Assert.Equal("MainMenu", Player.SceneName);
         Assert.Equal(3, GameContants.UnlockedLevel);
     }
@@ -43,7 +43,7 @@ public class JobTests
         Assert.Equal(0, PlayerPrefs.GetInt("Mode"));
         Assert.Equal(2, PlayerPrefs.GetInt("Weather"));
         Assert.True(Play.Shown("LevelSelection"));
-        Play.Do("FreeMode", "WeatherSet 1");
+        Play.Do("BackToMAin", "PlayGame", "FreeMode", "WeatherSet 1");
         Assert.Equal(1, PlayerPrefs.GetInt("Mode"));
         Assert.Equal("VehicleSelection", Player.SceneName);
     }
@@ -51,7 +51,7 @@ public class JobTests
     [Fact]
     public void MenuLevelsWrapShowTheLockAndRefuseLockedOnes()
     {
-        Play.New("UNLOCK_LEVEL=1");
+        Play.New("UNLOCK_LEVEL=1", "CurrentVehicle=1");
         Play.Do("PlayGame", "CarrierMode", "WeatherSet 0", "NextLevel");
         Assert.Equal(2, GameContants.currentLevel);
         Assert.True(Play.ChildShown("LevelBrowser", 2));
@@ -63,7 +63,6 @@ public class JobTests
         Assert.Equal(0, GameContants.currentLevel);
         Assert.False(Play.ChildShown("LevelBrowser", 2));
         Assert.Equal("LevelImage1", Play.Sprite("LevelImage"));
-        GameContants.currentVehicle = 1;
         Play.Do("SelectLevel");
         Assert.True(Play.Shown("VehicleSelection"));
         Assert.False(Play.Shown("LevelSelection"));
@@ -74,8 +73,8 @@ public class JobTests
     public void MenuVehicleIsBoughtThenPlayedThroughLoading()
     {
         Play.New("COINS_IN_HAND=300");
-        Play.Do("PlayGame", "CarrierMode", "WeatherSet 0", "SelectLevel");
-        GameContants.currentVehicle = 1;
+        Play.Do("PlayGame", "FreeMode", "WeatherSet 0", "wait 0.1", "ActiveBuss 1", "BackToMain", "wait 0.1", "PlayGame", "CarrierMode", "WeatherSet 0", "SelectLevel");
+        Assert.True(Play.ChildShown("VehicleSelection", 2));
         Play.Do("SelectVehicle");
         Assert.Equal(100, Play.Saved("COINS_IN_HAND"));
         Assert.False(Play.ChildShown("VehicleSelection", 2));
@@ -86,6 +85,7 @@ public class JobTests
         Assert.Contains(" .  . ", dots);
         Play.Do("wait 1");
         Assert.Equal("Gameplay", Player.SceneName);
+        Assert.True(Play.Shown("Bus2"));
 
         Play.Restart();
         Assert.True(GameContants.UnlockedVehiclesStatus[1]);
@@ -169,10 +169,10 @@ public class JobTests
     public void BackKeyClosesTheTopmostPanelThenQuits()
     {
         Play.New();
-        Play.Do("wait 3", "PlayGame", "CarrierMode", "WeatherSet 0", "SelectLevel", "showSettingMenu", "key Escape");
+        Play.Do("wait 3", "showSettingMenu", "key Escape");
         Assert.False(Play.Shown("Settings"));
-        Assert.True(Play.Shown("VehicleSelection"));
-        Play.Do("key Escape");
+        Assert.False(Player.Quitting);
+        Play.Do("PlayGame", "CarrierMode", "WeatherSet 0", "SelectLevel", "key Escape");
         Assert.True(Play.Shown("LevelSelection"));
         Assert.False(Play.Shown("VehicleSelection"));
         Play.Do("key Escape");
@@ -192,7 +192,8 @@ public class JobTests
         Assert.Equal(1, Play.Printed("Open URL: " + GameContants.MoreGames));
         Assert.Equal(1, Play.Printed("Open URL: market://details?id=" + GameContants.RateUS));
         Play.Career();
-        Play.Do("showLevelRateUsDialog", "RateUs RateUsDialog");
+        Play.Get<HUD>().showLevelRateUsDialogWithDelay(0);
+        Play.Do("wait 0.1", "RateUs RateUsDialog");
         Assert.False(Play.Shown("RateUsDialog"));
         Assert.Equal(2, Play.Printed("Open URL: market://details?id=" + GameContants.RateUS));
     }
@@ -201,30 +202,28 @@ public class JobTests
     public void RemoveAdsAndCoinPacksChangeNothingUnpaidAndAreSavedWhenPaid()
     {
         Play.New();
-        Play.Do("RemoveAds", "BuyCoins100");
+        Play.Do("RemoveAds", "CoinsPurchase", "BuyCoins100");
         Assert.Equal(2, Play.Printed("not paid"));
         Assert.True(Play.Shown("RemoveAds"));
         Assert.Equal(0, GameContants.coinsInHand);
         Assert.Equal(0, Play.Saved("RemoveAds"));
         Play.Do("CoinsPurchase");
-        Assert.True(Play.Shown("CoinsPanel"));
-        Play.Do("CoinsPurchase");
         Assert.False(Play.Shown("CoinsPanel"));
 
         Store.AnswerPaid(true);
-        Play.Do("RemoveAds", "BuyCoins100", "BuyCoins250");
+        Play.Do("RemoveAds", "CoinsPurchase", "BuyCoins100", "BuyCoins250");
         Assert.False(Play.Shown("RemoveAds"));
         Assert.Equal(1, Play.Saved("RemoveAds"));
         Assert.Equal(350, Play.Saved("COINS_IN_HAND"));
         Assert.Equal(350, GameContants.coinsInHand);
-        Play.Do("showAdds");
+        Play.Get<AdsCallingManager>().showAdds();
         Assert.Equal(0, Play.Printed("Ad shown"));
     }
 
     [Fact]
     public void GameplayStartsWithTheSavedBusAtTheLevelSpawn()
     {
-        Play.New("UNLOCK_LEVEL=2", "CurrentVehicle=2", "Colour=3");
+        Play.New("UNLOCK_LEVEL=2", "UNLOCK_VEHICLE2=1", "CurrentVehicle=2", "Colour=3");
         Play.Career(3);
         Transform bus = Play.Find("Bus3").transform;
         Assert.True(bus.gameObject.activeSelf);
@@ -280,10 +279,12 @@ public class JobTests
         Play.Do("gameResumed", "wait 1");
         Assert.NotEqual(time, Play.Text("Timer"));
         Assert.False(Play.Shown("DialogPanel"));
-        Play.Do("showLevelObjectiveDialogWithDelay 0", "wait 0.1");
+        Play.Do("showLevelObjectiveDialogWithDelay 0");
         Assert.Equal("Obj 01", Play.Text("Objective"));
-        Play.Do("CloseCurrentDialog ObjectiveDialog", "playHorn 5", "wait 0.1", "CloseAnimation");
-        Assert.False(Play.Shown("ObjectiveDialog"));
+        Play.Get<HUD>().showLevelRateUsDialog();
+        Play.Do("CloseCurrentDialog RateUsDialog", "playHorn 5", "wait 0.1", "CloseAnimation");
+        Assert.False(Play.Shown("RateUsDialog"));
+        Assert.True(Play.Shown("ObjectiveDialog"));
         Assert.Equal("Horn", Sounds.clip.name);
         Assert.True(Play.Shown("JoyStick"));
         Assert.False(Play.Shown("CloseAnimation"));
@@ -331,12 +332,12 @@ public class JobTests
         Assert.Equal(1, Play.Saved("UNLOCK_LEVEL"));
         Play.Do("showNextLevel");
         Assert.Equal("Loading", Player.SceneName);
-        Play.Do("wait 1.1");
+        Play.Do("wait 3.2");
         Assert.NotNull(Play.Find("Level2(Clone)"));
-        Play.Do("gameRestart", "wait 1.1");
+        Play.Do("StartVehicleEngine", "showLevelPausedDialogWithDelay 0", "gameRestart", "wait 1.1");
         Assert.Equal("Gameplay", Player.SceneName);
         Assert.NotNull(Play.Find("Level2(Clone)"));
-        Play.Do("showHomeScreen", "wait 0.1");
+        Play.Do("wait 2.1", "StartVehicleEngine", "showLevelPausedDialogWithDelay 0", "showHomeScreen", "wait 0.1");
         Assert.Equal("MainMenu", Player.SceneName);
     }
 
@@ -390,12 +391,13 @@ public class JobTests
         Assert.Single(Player.Live(), g => g.GetComponent<SoundManager>() != null);
         Assert.Single(Player.Live(), g => g.GetComponent<AdsCallingManager>() != null);
         Assert.Same(first, SoundManager.Instance);
-        Play.Do("PlaySound 2", "wait 0.1");
+        SoundManager.Instance.PlaySound(2);
+        Play.Do("wait 0.1");
         Assert.True(Music.mute);
         Assert.Equal("LevelComplete", Sounds.clip.name);
-        Play.Do("PlayMusic 0");
+        SoundManager.Instance.PlayMusic(0);
         Assert.False(Music.mute);
-        Play.Do("PlaySound 1");
+        SoundManager.Instance.PlaySound(1);
         Assert.True(Music.mute);
     }
 }

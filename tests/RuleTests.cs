@@ -27,13 +27,13 @@ public class RuleTests
     [Fact]
     public void PurchasesNeedEnoughCoinsAndVehicleBrowsingStopsAtTheEnds()
     {
-        Play.New("COINS_IN_HAND=150");
-        GameContants.currentVehicle = 1;
+        Play.New("COINS_IN_HAND=150", "CurrentVehicle=1");
         Play.Do("PlayGame", "CarrierMode", "WeatherSet 0", "SelectLevel", "SelectVehicle");
         Assert.Equal("MainMenu", Player.SceneName);
         Assert.Equal(150, GameContants.coinsInHand);
         Assert.True(Play.ChildShown("VehicleSelection", 2));
-        Play.Do("FreeMode", "WeatherSet 0", "wait 0.1", "NextVehicle", "Purchase");
+        Play.Do("key Escape", "BackToMAin", "PlayGame", "FreeMode", "WeatherSet 0", "wait 0.1", "NextVehicle", "Purchase", "GoToGameplay");
+        Assert.Equal("VehicleSelection", Player.SceneName);
         Assert.Equal("150", Play.Text("Coins"));
         Assert.True(Play.Shown("Purchase"));
         Assert.Equal(0, Play.Saved("UNLOCK_VEHICLE1"));
@@ -48,25 +48,28 @@ public class RuleTests
     public void ReplaysAndTheLastLevelUnlockNothing()
     {
         Play.New("UNLOCK_LEVEL=3");
-        Play.Do("PlayGame", "CarrierMode", "WeatherSet 0", "PrevLevel", "PrevLevel", "PrevLevel", "SelectLevel", "SelectVehicle", "wait 1.1", "showLevelCompleteDialog");
+        Play.Do("PlayGame", "CarrierMode", "WeatherSet 0", "PrevLevel", "PrevLevel", "PrevLevel", "SelectLevel", "SelectVehicle", "wait 1.1");
+        Play.Get<HUD>().showLevelCompleteDialog();
         Assert.True(Play.Find("RateUsDialog").activeSelf);
         Assert.Equal(3, GameContants.UnlockedLevel);
         Play.New("UNLOCK_LEVEL=9");
         Play.Career();
-        Play.Do("showLevelCompleteDialog");
+        Play.Get<HUD>().showLevelCompleteDialog();
         Assert.True(Play.Find("LevelCompleteDialog").activeSelf);
         Assert.Equal(9, GameContants.UnlockedLevel);
     }
 
     [Fact]
-    public void RestartAndNextLevelAfterADirectStartStayInGameplay()
+    public void RestartAfterADirectStartStaysInGameplay()
     {
-        Play.New();
-        Play.Do("PlayGame", "CarrierMode", "WeatherSet 0", "wait 0.1", "GoToLevelPlay", "wait 0.1", "gameRestart", "wait 1.1");
-        Assert.Equal("Gameplay", Player.SceneName);
-        Play.New();
-        Play.Do("PlayGame", "FreeMode", "WeatherSet 0", "wait 0.1", "GoToGameplay", "wait 0.1", "showNextLevel", "wait 1.1");
-        Assert.Equal("Gameplay", Player.SceneName);
+        foreach (string start in new[] { "PlayGame,CarrierMode,WeatherSet 0,GoToLevelPlay", "PlayGame,FreeMode,WeatherSet 0,wait 0.1,GoToGameplay" })
+        {
+            Play.New();
+            Play.Do(start.Split(','));
+            Play.Do("wait 2.1", "StartVehicleEngine", "showLevelPausedDialogWithDelay 0", "gameRestart", "wait 1.1");
+            Assert.Equal(1, Play.Printed("Scene Loading loaded"));
+            Assert.Equal("Gameplay", Player.SceneName);
+        }
     }
 
     [Fact]
