@@ -49,7 +49,8 @@ public static class Commands
         string[] parts = name.Split('.');
         string type = parts.Length > 1 ? parts[0] : null, method = parts.Last();
         string shown = string.Join(" ", args.Prepend(method));
-        if (!Player.Live().Any(g => g.name == shown && g.activeInHierarchy))
+        GameObject button = Find(shown);
+        if (button == null || !button.activeInHierarchy)
         {
             Console.WriteLine("No " + shown + " button is shown here");
             return;
