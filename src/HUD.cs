@@ -176,7 +176,7 @@ public class HUD : MonoBehaviour {
 	public void showLevelObjectiveDialogWithDelay(float delay)
 	{
 		GameContants.currentGameState = GameContants.GameStates.Paused;
-		StartCoroutine (showDialogWithDelay (0.0f, Dialogs.Objective));
+		StartCoroutine (showDialogWithDelay (delay, Dialogs.Objective));
 	}
 
 
@@ -186,31 +186,27 @@ public class HUD : MonoBehaviour {
 	public void showLevelPausedDialogWithDelay(float delay)
 	{
 		GameContants.currentGameState = GameContants.GameStates.Paused;
-        showAds();
-		StartCoroutine (showDialogWithDelay (0.0f, Dialogs.Paused));
+		StartCoroutine (showDialogWithDelay (delay, Dialogs.Paused));
 	}
 	//show failed DIALOG
 	public void showLevelFailedDialogWithDelay(float delay)
 	{
 		GameContants.currentGameState = GameContants.GameStates.Paused;
-        showAds();
-        StartCoroutine (showDialogWithDelay (0.0f, Dialogs.Failed));		
+        StartCoroutine (showDialogWithDelay (delay, Dialogs.Failed));		
 	}
 	//show complete DIALOG
 	public void showLevelCompleteDialogWithDelay(float delay)
 	{
 		GameContants.currentGameState = GameContants.GameStates.Paused;
 
-        showAds();
-
-        StartCoroutine (showDialogWithDelay (0.0f, Dialogs.Complete));		
+        StartCoroutine (showDialogWithDelay (delay, Dialogs.Complete));		
 	}
 
     //show RateUs DIALOG
     public void showLevelRateUsDialogWithDelay(float delay)
     {
         GameContants.currentGameState = GameContants.GameStates.Paused;
-        StartCoroutine(showDialogWithDelay(0.0f, Dialogs.RateUs));
+        StartCoroutine(showDialogWithDelay(delay, Dialogs.RateUs));
     }
 
     IEnumerator showDialogWithDelay(float delay, Dialogs ID)

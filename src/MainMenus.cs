@@ -82,9 +82,9 @@ public class MainMenus : MonoBehaviour {
 			}
 			Debug.Log ("CL:"+GameContants.UnlockedLevel);
 			GameContants.coinsInHand = PlayerPrefs.GetInt (""+GameContants.PlayPrefNames.COINS_IN_HAND, 0);
-			cointInHandTxt.text = ""+GameContants.coinsInHand;
 			PlayerPrefs.Save ();
 		}
+		cointInHandTxt.text = ""+GameContants.coinsInHand;
 		// The level selector opens on the highest unlocked level, which must be a valid index into
 		// levelSprites.
 		GameContants.currentLevel = GameContants.UnlockedLevel;
@@ -272,13 +272,13 @@ public class MainMenus : MonoBehaviour {
 	public void MusicOnOffBTN(bool isToggleRequrired)
 	{
 		SoundManager.Instance.PlaySound (0);
-		// The toggle result picks the sprite. Passing false gives -1, which is out of range for
-		// the sprite array.
+		// The toggle result picks the sprite. Passing false gives -1, and the sprite then comes
+		// from the current state (1 on, 0 off).
 		int value = isToggleRequrired ? SoundManager.Instance.ToggleMusicVolum () : -1;
 		if (value >= 0)
 			musicBTN.GetComponent<Image> ().sprite = musicOfOnSprites [value];
 		else
-			musicBTN.GetComponent<Image> ().sprite = musicOfOnSprites [value];
+			musicBTN.GetComponent<Image> ().sprite = musicOfOnSprites [SoundManager.Instance.isMusicOnOff ()?1:0];
 
 	}
 	public void SoundOnOffBTN(bool isToggleRequrired)
@@ -288,7 +288,7 @@ public class MainMenus : MonoBehaviour {
 		if (value >= 0)
 			soundBTN.GetComponent<Image> ().sprite = soundOfOnSprites [value];
 		else
-			soundBTN.GetComponent<Image> ().sprite = soundOfOnSprites [value];
+			soundBTN.GetComponent<Image> ().sprite = soundOfOnSprites [SoundManager.Instance.isSoundOnOff ()?1:0];
 
 	}
 

@@ -61,7 +61,8 @@ public class ParkingController : MonoBehaviour {
 	void OnTriggerStay(Collider other)
 	{
 		if (isVehicleStayInParking && other.tag == "Vehicle") {
-			currentStayTime += Time.deltaTime;
+			// Each Vehicle contact calls this every frame, so each adds its share of the frame.
+			currentStayTime += Time.deltaTime / triggerCounter;
 			if(mHUD != null)
 			{
 				mHUD.FilledParkingSprite (currentStayTime,timeRequiredForParkingStay);
@@ -95,7 +96,7 @@ public class ParkingController : MonoBehaviour {
 		// happens.
 		if (rickshaw.parent.parent.GetComponent<VehicleController> ()) {
 			VehicleController vehicle = rickshaw.parent.parent.GetComponent<VehicleController> ();
-			if (passengersUp != null && passengersUp.Length > 0) {
+			if ((passengersUp != null && passengersUp.Length > 0) || (passengersDown != null && passengersDown.Length > 0)) {
 				rickshaw.parent.parent.GetComponent<Rigidbody>().isKinematic = true;
 				StartCoroutine (StartPassengerGoingInsideTheVehicle (vehicle, rickshaw));
 				// Boarding and leaving run at the same time; the vehicle is kinematic so it stays

@@ -30,8 +30,8 @@ public class vehicleSelection : MonoBehaviour {
 		// The balance comes from GameContants.coinsInHand, not straight from PlayerPrefs.
 		Usercoins = GameContants.coinsInHand;
 		UserCurrentVehicle = PlayerPrefs.GetInt("CurrentVehicle", 0);
-		// Starts as the first vehicle whatever the saved "CurrentVehicle" index is. Only
-		// ActiveBuss updates it later.
+		// Starts as the first vehicle whatever the saved "CurrentVehicle" index is. Browsing and
+		// ActiveBuss update it later.
 		CurrentVehicle = VehicleArray[0].gameObject;
 		UsercoinsText.text = Usercoins.ToString ();
 
@@ -54,6 +54,7 @@ public class vehicleSelection : MonoBehaviour {
 			VehicleArray [vehiclenum].gameObject.SetActive (false);
 			vehiclenum++;
 			VehicleArray [vehiclenum].gameObject.SetActive (true);
+			CurrentVehicle = VehicleArray [vehiclenum].gameObject;
 			RequiresCoinsText.text = (vehiclesPrice [vehiclenum].ToString ());
 
 			if (GameContants.UnlockedVehiclesStatus[vehiclenum] == true) {
@@ -76,6 +77,7 @@ public class vehicleSelection : MonoBehaviour {
 			VehicleArray [vehiclenum].gameObject.SetActive (false);
 			vehiclenum--;
 			VehicleArray [vehiclenum].gameObject.SetActive (true);
+			CurrentVehicle = VehicleArray [vehiclenum].gameObject;
 			RequiresCoinsText.text = (vehiclesPrice [vehiclenum].ToString ());
 
 			if (GameContants.UnlockedVehiclesStatus[vehiclenum] == true) {

@@ -119,7 +119,8 @@ public class JobTests
         Play.New("COINS_IN_HAND=500", "UNLOCK_VEHICLE2=1");
         Play.Do("PlayGame", "FreeMode", "WeatherSet 0", "wait 0.1");
         Assert.Equal("500", Play.Text("Coins"));
-        Play.Do("NextVehicle");
+        Play.Do("NextVehicle", "ChangeCurrentVehicleColour 1");
+        Assert.Equal(Color.blue, Play.Find("Bus2").GetComponent<SetColorInGameplay>().carRenderer.material.color);
         Assert.Equal("200", Play.Text("Price"));
         Assert.False(Play.Shown("GoToGameplay"));
         Play.Do("Purchase");
@@ -147,6 +148,8 @@ public class JobTests
         Assert.Equal(0, Music.volume);
         Assert.Equal("MusicOff", Play.Sprite("MusicOnOffBTN true"));
         Play.Do("MusicOnOffBTN true", "SoundOnOffBTN true");
+        Play.Get<MainMenus>().MusicOnOffBTN(false);
+        Play.Get<MainMenus>().SoundOnOffBTN(false);
         Assert.Equal(1, Music.volume);
         Assert.Equal("MusicOn", Play.Sprite("MusicOnOffBTN true"));
         Assert.False(SoundManager.Instance.isSoundOnOff());
@@ -248,7 +251,7 @@ public class JobTests
         Play.Do("wait 497");
         Assert.Matches(@"^0:\d\.\d$", Play.Text("Timer"));
         Assert.False(Play.Shown("LevelFailedDialog"));
-        Play.Do("wait 1");
+        Play.Do("wait 1.5");
         Assert.True(Play.Shown("LevelFailedDialog"));
         int ads = Play.Printed("Ad shown");
         Assert.True(ads > 0);
@@ -301,7 +304,7 @@ public class JobTests
         float filled = fill.fillAmount;
         Play.Do("wait 0.2");
         Assert.True(fill.fillAmount > filled);
-        Play.Do("wait 1");
+        Play.Do("wait 4.7");
         Assert.True(bus.GetComponent<Rigidbody>().isKinematic);
         Assert.Equal("DoorOpenFront", bus.GetComponent<VehicleController>().doors[0].GetComponent<Animator>().runtimeAnimatorController.name);
         Play.Do("wait 6");
@@ -313,11 +316,13 @@ public class JobTests
         Assert.False(bus.GetComponent<Rigidbody>().isKinematic);
         Play.Do("drive Lot2", "wait 1", "leave");
         Assert.False(fill.gameObject.activeSelf);
-        Play.Do("wait 2", "drive Lot2", "wait 8");
+        Play.Do("wait 2", "drive Lot2", "wait 16");
         Assert.Equal("LevelLoader", Play.Find("Passenger1").transform.parent.name);
         Assert.Equal("2", Play.Text("Passengers"));
         Assert.Equal(100, Play.Saved("COINS_IN_HAND"));
         Assert.True(Play.Shown("LevelCompleteDialog"));
+        Play.Do("showHomeScreen", "wait 0.1");
+        Assert.Equal("100", Play.Text("Coins"));
     }
 
     [Fact]
@@ -325,7 +330,7 @@ public class JobTests
     {
         Play.New();
         Play.Career();
-        Play.Do("drive Lot1", "wait 8");
+        Play.Do("drive Lot1", "wait 15");
         Assert.True(Play.Shown("LevelCompleteDialog"));
         Assert.True(Play.Shown("RateUsDialog"));
         Assert.True(Play.Printed("Ad shown") > 0);

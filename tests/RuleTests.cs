@@ -85,7 +85,9 @@ public class RuleTests
         Assert.False(Play.Find("Bus1").GetComponent<Rigidbody>().isKinematic);
         Assert.False(Play.Get<HUD>().parkingSprite.gameObject.activeSelf);
         Player.Enter(lot, bus[3]);
-        Play.Do("wait 1.5");
+        Play.Do("wait 4.9");
+        Assert.False(Play.Find("Bus1").GetComponent<Rigidbody>().isKinematic);
+        Play.Do("wait 0.2");
         Assert.True(Play.Find("Bus1").GetComponent<Rigidbody>().isKinematic);
     }
 
