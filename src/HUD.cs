@@ -326,11 +326,11 @@ public class HUD : MonoBehaviour {
 		SoundManager.Instance.PlaySound (0);
 
         showAds();
-		SceneManager.LoadScene (2);
+		SceneManager.LoadScene ((int)GameContants.SceneNames.Loading);
 	}
 	public void showHomeScreen(){
 		SoundManager.Instance.PlaySound (0);
-		GameContants.currentScene = 0;
+		GameContants.currentScene = (int)GameContants.SceneNames.MainMenu;
         Application.LoadLevel ("MainMenu");
 	}
 
@@ -342,11 +342,11 @@ public class HUD : MonoBehaviour {
 		if (GameContants.currentLevel < 9) {
 			GameContants.currentLevel ++;
 		} else {
-			GameContants.currentScene = 0;
+			GameContants.currentScene = (int)GameContants.SceneNames.MainMenu;
 			
 		}
        
-		SceneManager.LoadScene (2);
+		SceneManager.LoadScene ((int)GameContants.SceneNames.Loading);
 	}
 
 	public void CloseCurrentDialog(GameObject currentDialog){

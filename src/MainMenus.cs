@@ -203,8 +203,8 @@ public class MainMenus : MonoBehaviour {
 	{
 		SoundManager.Instance.PlaySound (0);
 		if (GameContants.UnlockedVehiclesStatus[GameContants.currentVehicle]) {//if vehicle unlocked
-			GameContants.currentScene = 1;
-			SceneManager.LoadScene (2);
+			GameContants.currentScene = (int)GameContants.SceneNames.GamePlay;
+			SceneManager.LoadScene ((int)GameContants.SceneNames.Loading);
 		} else {
 			// Prices are stored as text with thousands separators, so "1,500" becomes 1500. If
 			// coins are short, nothing happens.

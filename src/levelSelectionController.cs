@@ -92,7 +92,7 @@ public class levelSelectionController : MonoBehaviour {
 
 	public void GoToLevelPlay()
 	{
-		GameContants.currentScene = 1;
+		GameContants.currentScene = (int)GameContants.SceneNames.GamePlay;
 		SceneManager.LoadScene ("Gameplay");
 		
 	}

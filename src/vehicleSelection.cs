@@ -106,7 +106,7 @@ public class vehicleSelection : MonoBehaviour {
 		sm.PlaySound (0);
 		vehicles.gameObject.SetActive (false);
 		LoadingScreen.gameObject.SetActive (true);
-		GameContants.currentScene = 1;
+		GameContants.currentScene = (int)GameContants.SceneNames.GamePlay;
 		Application.LoadLevel ("Gameplay");
 	}
 
