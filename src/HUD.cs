@@ -302,7 +302,7 @@ public class HUD : MonoBehaviour {
 	}
     public void showLevelRateUsDialog()
     {
-        rateUsTxt.text = "Give us Yours Valuable Reviews..." ;
+        rateUsTxt.text = GameContants.rateUsText;
 
      rateUSDialog.SetActive(true);
       

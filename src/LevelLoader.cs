@@ -8,8 +8,8 @@ public class LevelLoader : MonoBehaviour {
 
 
     public Transform[] VehiclesArray;
-    public Transform[] levelsArray = new Transform[10];
-    public Transform[] FreeModeLevel = new Transform[1];
+    public Transform[] levelsArray = new Transform[GameContants.Total_Levels];
+    public Transform[] FreeModeLevel = new Transform[GameContants.FModelevels];
     public Transform Driver;
 
     public Transform currentVehicle;
@@ -64,7 +64,7 @@ public class LevelLoader : MonoBehaviour {
         else if (PlayerPrefs.GetInt("Mode") == 0)
         {
             // Only level mode spawns a level prefab, at the world origin.
-            Instantiate(levelsArray[GameContants.currentLevel], new Vector3(0, 0, 0), Quaternion.identity);
+            Instantiate(levelsArray[GameContants.currentLevel], Vector3.zero, Quaternion.identity);
         }
     } 
 }

@@ -77,7 +77,7 @@ public class MainMenus : MonoBehaviour {
 			GameContants.UnlockedLevel = PlayerPrefs.GetInt (""+GameContants.PlayPrefNames.UNLOCK_LEVEL, 0);
 			// Index 0 is never loaded from prefs; slots 1 to 3 take their status from saved ints,
 			// where 0 means locked.
-			for (int i = 1; i < 4; i++) {
+			for (int i = 1; i < GameContants.Total_Vehicles; i++) {
 				GameContants.UnlockedVehiclesStatus [i] = PlayerPrefs.GetInt (""+GameContants.PlayPrefNames.UNLOCK_VEHICLE + i, 0) == 0 ? false : true;
 			}
 			Debug.Log ("CL:"+GameContants.UnlockedLevel);
@@ -148,7 +148,7 @@ public class MainMenus : MonoBehaviour {
 	{
 		SoundManager.Instance.PlaySound (0);
 		// Levels wrap within 0 to 9; levelSprites and levelImageSprites need at least 10 entries.
-		if (GameContants.currentLevel + 1 < 10)
+		if (GameContants.currentLevel + 1 < GameContants.Total_Levels)
 			GameContants.currentLevel++;
 		else
 			GameContants.currentLevel = 0;
@@ -229,7 +229,7 @@ public class MainMenus : MonoBehaviour {
 	public void MoreGames()
 	{
 		SoundManager.Instance.PlaySound (0);
-		Application.OpenURL ("https://play.google.com/store/apps/developer?id=Example+Studio");
+		Application.OpenURL (GameContants.MoreGames);
 	}
 	public void RateUs()
 	{

@@ -12,7 +12,7 @@ public class MyTrafficController : MonoBehaviour {
 	public float DelayForFootPathTraffic = 5;
 	public float distanceBWFootPathTrafficAndVehicle = 20;
 	// Use this for initialization
-	Vector3 trafficDumyPath = new Vector3(0,0,0);
+	Vector3 trafficDumyPath = Vector3.zero;
 	WaitForSeconds tempDelay = new WaitForSeconds (0.15f);
 	WaitForSeconds footPathDelay;
 	void Start () {

@@ -13,7 +13,7 @@ public class MyVehicleTrafficController : MonoBehaviour {
 	public float DelayForFootPathTraffic = 5;
 	public float distanceBWFootPathTrafficAndVehicle = 20;
 	// Use this for initialization
-	Vector3 trafficDumyPath = new Vector3(0,0,0);
+	Vector3 trafficDumyPath = Vector3.zero;
 	WaitForSeconds tempDelay = new WaitForSeconds (0.15f);
 	WaitForSeconds footPathDelay;
 	void Start () {

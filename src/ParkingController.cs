@@ -160,7 +160,7 @@ public class ParkingController : MonoBehaviour {
 		// last.
 		if (upCounter == passengersUp.Length ) {
 			foreach (GameObject passenger in passengersUp) {
-				passenger.transform.localEulerAngles = new Vector3 (0, 0, 0);
+				passenger.transform.localEulerAngles = Vector3.zero;
 			}
 			if (passengersDown != null) {
 				if (passengersDown.Length == downCounter) {
