@@ -65,7 +65,7 @@ public class MainMenus : MonoBehaviour {
 		CoinsImageOnOff.gameObject.SetActive (false);
 
 		AdsManager = FindObjectOfType<AdsCallingManager> ();
-		PlayGamesScript.AddScoreToLeaderboard ("LEADERBOARD_ID_PLACEHOLDER", PlayerPrefs.GetInt (""+GameContants.PlayPrefNames.COINS_IN_HAND));
+		PlayGamesScript.AddScoreToLeaderboard (GPGSIds.leaderboard_topscorer, PlayerPrefs.GetInt (""+GameContants.PlayPrefNames.COINS_IN_HAND));
 
 
 
