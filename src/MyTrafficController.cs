@@ -21,11 +21,11 @@ public class MyTrafficController : MonoBehaviour {
 		StartCoroutine (ManageFootPathTraffic());
 		footPathDelay = new WaitForSeconds (DelayForFootPathTraffic);		
 	}
-	Vector3 pathPos;
+	Vector3 facingAngles;
 	IEnumerator ManageFootPathTraffic()
 	{
 		// The facing is computed once per pass, 75 degrees off the vehicle's yaw.
-		pathPos = new Vector3 (0, currentVehicle.localEulerAngles.y+75, 0);
+		facingAngles = new Vector3 (0, currentVehicle.localEulerAngles.y+75, 0);
 		foreach (Transform traffic in transform) {
 			if (Vector3.Distance (traffic.position, currentVehicle.position) > distanceBWFootPathTrafficAndVehicle) {
 				traffic.gameObject.SetActive (false);
@@ -54,7 +54,7 @@ public class MyTrafficController : MonoBehaviour {
 				// A y above 0 means the agent found the NavMesh. The child 0 position is then used
 				// as the walking target.
 				if (traffic.position.y > 0) {
-					traffic.localEulerAngles = pathPos;
+					traffic.localEulerAngles = facingAngles;
 					traffic.GetComponent<UnityEngine.AI.NavMeshAgent> ().SetDestination (traffic.GetChild (0).position);
 				}
 				// Moves are spread 0.15 s apart, one per far child.

@@ -90,18 +90,18 @@ public class ParkingController : MonoBehaviour {
 		}
 	}
 
-	public void StartPassengerWalkingIntoTheVehicle(Transform rickshaw)
+	public void StartPassengerWalkingIntoTheVehicle(Transform bus)
 	{
 		// The passed collider's grandparent must hold VehicleController; otherwise nothing
 		// happens.
-		if (rickshaw.parent.parent.GetComponent<VehicleController> ()) {
-			VehicleController vehicle = rickshaw.parent.parent.GetComponent<VehicleController> ();
+		if (bus.parent.parent.GetComponent<VehicleController> ()) {
+			VehicleController vehicle = bus.parent.parent.GetComponent<VehicleController> ();
 			if ((passengersUp != null && passengersUp.Length > 0) || (passengersDown != null && passengersDown.Length > 0)) {
-				rickshaw.parent.parent.GetComponent<Rigidbody>().isKinematic = true;
-				StartCoroutine (StartPassengerGoingInsideTheVehicle (vehicle, rickshaw));
+				bus.parent.parent.GetComponent<Rigidbody>().isKinematic = true;
+				StartCoroutine (StartPassengerGoingInsideTheVehicle (vehicle, bus));
 				// Boarding and leaving run at the same time; the vehicle is kinematic so it stays
 				// put.
-				StartCoroutine (StartPassengerGoingOutsideTheVehicle (vehicle, rickshaw));
+				StartCoroutine (StartPassengerGoingOutsideTheVehicle (vehicle, bus));
 			} else {
 				if (nextParkingLot != null) {
 					nextParkingLot.SetActive (true);
