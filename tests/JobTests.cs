@@ -1,4 +1,4 @@
-// One test a job of ../shared/JOBS.md, each played through the start's scenes and commands.
+// One test for each thing a player does, played through the start's scenes and commands.
 using System.Linq;
 using SWS;
 using UnityEngine;
